@@ -170,8 +170,8 @@ namespace SolvoTec
                 List<Product> lp = new List<Product>();
                 List<int> dlp = new List<int>();
 
-                // Every row from the reader is mapped to a Product. Only the Add and Update modes
-                // queue it in lp.
+                // Every row from the reader is mapped to a Product. Add and Update queue it in lp,
+                // Update with the shop id of its sku; Delete queues that shop id in dlp.
                 while (rdr.Read())
                 {
 
@@ -222,8 +222,10 @@ namespace SolvoTec
                     switch (cbBatchAction.SelectedItem as string)
                     {
                         case "Delete":
+                            dlp.Add(await GetWooProductBySkuAsync(myproduct.sku));
                             break;
                         case "Update":
+                            myproduct.id = await GetWooProductBySkuAsync(myproduct.sku);
                             lp.Add(myproduct);
                             break;
                         case "Add":
@@ -235,9 +237,9 @@ namespace SolvoTec
                     // 120 queued rows send 50, pause, 50, pause, and the remaining 20 go out after
                     // the loop. lp is cleared only after the awaited call returns, so the request
                     // is built from the full list.
-                    if (lp.Count == 50)
+                    if (lp.Count == 50 || dlp.Count == 50)
                     {
-                        Console.WriteLine("========== Atingiu " + lp.Count + " ============");
+                        Console.WriteLine("========== Atingiu " + (lp.Count + dlp.Count) + " ============");
 
                         switch (cbBatchAction.SelectedItem as string)
                         {
@@ -269,14 +271,16 @@ namespace SolvoTec
                 }
 
                 // This sends the last partial list of 1 to 49 rows. With exactly 50 or 100 rows,
-                // lp is already empty here and nothing more is sent.
-                if (lp.Count > 0)
+                // lp and dlp are already empty here and nothing more is sent.
+                if (lp.Count > 0 || dlp.Count > 0)
                 {
-                    Console.WriteLine("========== Restaram: " + lp.Count + " ============");
+                    Console.WriteLine("========== Restaram: " + (lp.Count + dlp.Count) + " ============");
 
                     switch (cbBatchAction.SelectedItem as string)
                     {
                         case "Delete":
+                            batchOnXD.delete = dlp;
+                            var delBatch = await wc.Product.DeleteRange(batchOnXD);
                             break;
                         case "Add":
                             batchOnXD.create = lp;

@@ -53,6 +53,13 @@ namespace SolvoTec.Tests
             return ((Task<T>)task).Result;
         }
 
+        /// <summary>Clicks an async void handler outside the runner's context, which would wait on its end unpumped.</summary>
+        public void Click(string handler)
+        {
+            SynchronizationContext.SetSynchronizationContext(null);
+            Call(form, handler, null, EventArgs.Empty);
+        }
+
         public JObject[] Products()
         {
             lock (shop.Products)
@@ -62,7 +69,7 @@ namespace SolvoTec.Tests
         [Fact]
         public void TestWooAddsTheTestProductWithMetaAndTechnicalSheet()
         {
-            Call(form, "btTestWoo_Click", null, EventArgs.Empty);
+            Click("btTestWoo_Click");
             Until(() => Products().Length == 1);
             JObject p = Products()[0];
             Assert.Equal("154-454", (string)p["sku"]);
@@ -74,7 +81,7 @@ namespace SolvoTec.Tests
         [Fact]
         public void WooRefExisteGivesTheIdOfAKnownSkuOnly()
         {
-            Call(form, "btTestWoo_Click", null, EventArgs.Empty);
+            Click("btTestWoo_Click");
             Until(() => Products().Length == 1);
             Assert.Equal((int)Products()[0]["id"], Wait<int>(Call(form, "GetWooProductBySkuAsync", "154-454")));
             Assert.Equal(0, Wait<int>(Call(form, "GetWooProductBySkuAsync", "154-455")));
@@ -87,9 +94,67 @@ namespace SolvoTec.Tests
                 for (int id = 1; id <= 101; id++)
                     shop.Products.Add(new JObject { ["id"] = id, ["sku"] = "P" + id });
             globals.products = null;
-            Call(form, "btGetAllProductsFromWoo_ClickAsync", null, EventArgs.Empty);
+            Click("btGetAllProductsFromWoo_ClickAsync");
             Until(() => globals.products != null);
             Assert.Equal(Enumerable.Range(1, 101), globals.products.Select(p => p.id.Value));
+        }
+
+        /// <summary>An XD row; odd KeyIds have no OnlineNome.</summary>
+        public static void Row(int keyId, int capacidadeUnid, int isToBeOnline) =>
+            Sql("INSERT INTO symenia_vwos_items (KeyId, Ref, Designacao, Stock, PrecoSemIva, CapacidadeUnid, PrecoUnidCap, CapacidadeUnidade, OnlineNome, OnlineDescCurta, OnlineDescLonga, IsToBeOnline) VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7, @p8, @p9, @p10, @p11)",
+                keyId, "R-" + keyId, "Designacao " + keyId, 5, 10m + keyId, capacidadeUnid, 2.5m, "L", keyId % 2 == 1 ? "" : "Online " + keyId, "curta", "longa", isToBeOnline);
+
+        public object Batch(string mode)
+        {
+            Field<ComboBox>(form, "cbBatchAction").SelectedItem = mode;
+            return Call(form, "woobatch");
+        }
+
+        [Fact]
+        public void BatchAddCreatesTheOnlineRowsWithTheirNamesAndMeta()
+        {
+            Sql("DELETE FROM symenia_vwos_items");
+            Row(1, 32, 1);
+            Row(2, 1, 1);
+            Row(3, 32, 0);
+            Assert.True(Wait<bool>(Batch("Add")));
+            JObject[] p = Products().OrderBy(x => (string)x["sku"]).ToArray();
+            Assert.Equal(new[] { "R-1", "R-2" }, p.Select(x => (string)x["sku"]));
+            Assert.Equal(new[] { "Designacao 1", "Online 2" }, p.Select(x => (string)x["name"]));
+            Assert.Equal(new[] { "xd_refval_price", "xd_refval_unit" }, p[0]["meta_data"].Select(m => (string)m["key"]));
+            Assert.Null(p[1]["meta_data"]);
+        }
+
+        [Fact]
+        public void BatchUpdateChangesTheShopProductsAndDeleteRemovesThem()
+        {
+            Sql("DELETE FROM symenia_vwos_items");
+            Row(1, 1, 1);
+            Row(2, 1, 1);
+            Assert.True(Wait<bool>(Batch("Add")));
+            Sql("UPDATE symenia_vwos_items SET OnlineNome = CONCAT(@p0, KeyId), PrecoSemIva = PrecoSemIva + @p1", "Novo ", 1m);
+            Assert.True(Wait<bool>(Batch("Update")));
+            JObject[] p = Products().OrderBy(x => (string)x["sku"]).ToArray();
+            Assert.Equal(new[] { "Novo 1", "Novo 2" }, p.Select(x => (string)x["name"]));
+            Assert.Equal(new[] { 12m, 13m }, p.Select(x => (decimal)x["regular_price"]));
+            Assert.True(Wait<bool>(Batch("Delete")));
+            Assert.Empty(Products());
+        }
+
+        [Fact]
+        public void BatchSends51RowsAsAGroupOf50AndThenOne()
+        {
+            Sql("DELETE FROM symenia_vwos_items");
+            for (int keyId = 1; keyId <= 51; keyId++)
+                Row(keyId, 1, 1);
+            object add = Batch("Add");
+            Until(() => Products().Length == 50);
+            Assert.True(Wait<bool>(add));
+            Assert.Equal(51, Products().Length);
+            object delete = Batch("Delete");
+            Until(() => Products().Length == 1);
+            Assert.True(Wait<bool>(delete));
+            Assert.Empty(Products());
         }
     }
 }
