@@ -13,15 +13,15 @@ namespace SolvoTec.Tests
     /// </summary>
     public class FormTests
     {
-        public const string csXD = "server=127.0.0.1;port=3308;userid=root;database=xdobnerio";
+        internal const string csXD = "server=127.0.0.1;port=3308;userid=root;database=xdobnerio";
 
-        public static T Field<T>(object form, string name) =>
+        internal static T Field<T>(object form, string name) =>
             (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
 
-        public static object Call(object form, string name, params object[] args) =>
+        internal static object Call(object form, string name, params object[] args) =>
             form.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
 
-        public static void Sql(string sql, params object[] values)
+        internal static void Sql(string sql, params object[] values)
         {
             using (var con = new MySqlConnection(csXD))
             {

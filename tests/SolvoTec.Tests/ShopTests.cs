@@ -35,7 +35,7 @@ namespace SolvoTec.Tests
 
         public void Dispose() => form.Dispose();
 
-        public static void Until(Func<bool> done)
+        internal static void Until(Func<bool> done)
         {
             DateTime end = DateTime.Now.AddSeconds(60);
             while (!done())
@@ -47,20 +47,20 @@ namespace SolvoTec.Tests
         }
 
         /// <summary>Form1's awaits come back through the form's message loop, so it is pumped.</summary>
-        public static T Wait<T>(object task)
+        internal static T Wait<T>(object task)
         {
             Until(() => ((Task<T>)task).IsCompleted);
             return ((Task<T>)task).Result;
         }
 
         /// <summary>Clicks an async void handler outside the runner's context, which would wait on its end unpumped.</summary>
-        public void Click(string handler)
+        internal void Click(string handler)
         {
             SynchronizationContext.SetSynchronizationContext(null);
             Call(form, handler, null, EventArgs.Empty);
         }
 
-        public JObject[] Products()
+        internal JObject[] Products()
         {
             lock (shop.Products)
                 return shop.Products.ToArray();
@@ -100,11 +100,11 @@ namespace SolvoTec.Tests
         }
 
         /// <summary>An XD row; odd KeyIds have no OnlineNome.</summary>
-        public static void Row(int keyId, int capacidadeUnid, int isToBeOnline) =>
+        internal static void Row(int keyId, int capacidadeUnid, int isToBeOnline) =>
             Sql("INSERT INTO symenia_vwos_items (KeyId, Ref, Designacao, Stock, PrecoSemIva, CapacidadeUnid, PrecoUnidCap, CapacidadeUnidade, OnlineNome, OnlineDescCurta, OnlineDescLonga, IsToBeOnline) VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7, @p8, @p9, @p10, @p11)",
                 keyId, "R-" + keyId, "Designacao " + keyId, 5, 10m + keyId, capacidadeUnid, 2.5m, "L", keyId % 2 == 1 ? "" : "Online " + keyId, "curta", "longa", isToBeOnline);
 
-        public object Batch(string mode)
+        internal object Batch(string mode)
         {
             Field<ComboBox>(form, "cbBatchAction").SelectedItem = mode;
             return Call(form, "woobatch");
