@@ -120,7 +120,7 @@ namespace SolvoTec
             }
             catch (Exception ex)
             {
-
+                MessageBox.Show(ex.Message + " | " + ex.Source + " | " + ex.InnerException);
             }
             // This runs after both success and failure, since every exception is caught above.
             picLoading.Hide();
@@ -184,7 +184,7 @@ namespace SolvoTec
 
                     // Every product is sent with a stock quantity of zero, whatever Stock holds.
                     myproduct.stock_quantity = 0;
-                    myproduct.regular_price = Convert.ToDecimal(rdr["PrecoSemIva"] ?? 0);
+                    myproduct.regular_price = Convert.ToDecimal(rdr["PrecoSemIva"] is DBNull ? 0 : rdr["PrecoSemIva"]);
 
                     // The unit-price metadata is attached only when CapacidadeUnid reads "32".
                     // Other rows carry no meta_data.
@@ -306,6 +306,10 @@ namespace SolvoTec
                 MessageBox.Show(ex.Message + " | " + ex.Source + " | " + ex.InnerException);
                 return false;
             }
+            finally
+            {
+                con.Close();
+            }
         }
 
         /// <summary>
@@ -377,6 +381,7 @@ namespace SolvoTec
             finally
             {
                 MessageBox.Show(con.State.ToString());
+                con.Close();
             }
 
         }
@@ -404,14 +409,21 @@ namespace SolvoTec
 
         private async void btWooRefExiste_ClickAsync(object sender, EventArgs e)
         {
-            int WooId = await GetWooProductBySkuAsync(txtSKU.Text);
-            if (WooId == 0)
+            try
             {
-                MessageBox.Show("O artigo com " + txtSKU.Text + " não existe na Loja Online.");
+                int WooId = await GetWooProductBySkuAsync(txtSKU.Text);
+                if (WooId == 0)
+                {
+                    MessageBox.Show("O artigo com " + txtSKU.Text + " não existe na Loja Online.");
+                }
+                else
+                {
+                    MessageBox.Show("O artigo com " + txtSKU.Text + " tem o ID: " + WooId);
+                }
             }
-            else
+            catch (Exception ex)
             {
-                MessageBox.Show("O artigo com " + txtSKU.Text + " tem o ID: " + WooId);
+                MessageBox.Show("Exception caught." + ex.Message + " : " + ex.Source + " : " + ex.InnerException);
             }
         }
 
@@ -441,7 +453,14 @@ namespace SolvoTec
         private async void btGetAllProductsFromWoo_ClickAsync(object sender, EventArgs e)
         {
             // The full catalogue replaces whatever globals.products held before.
-            globals.products = await getAllProductsAsync();
+            try
+            {
+                globals.products = await getAllProductsAsync();
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show("Exception caught." + ex.Message + " : " + ex.Source + " : " + ex.InnerException);
+            }
         }
 
         private void pbSettings_Click(object sender, EventArgs e)

@@ -1,8 +1,10 @@
 using Newtonsoft.Json.Linq;
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
@@ -19,6 +21,9 @@ namespace SolvoTec.Tests
     {
         public readonly Form1 form = new Form1();
         public readonly Shop shop;
+        /// <summary>The texts of the message boxes shown, each closed by the timer.</summary>
+        public readonly List<string> messages = new List<string>();
+        public readonly System.Windows.Forms.Timer boxes = new System.Windows.Forms.Timer { Interval = 50 };
 
         public ShopTests()
         {
@@ -31,9 +36,22 @@ namespace SolvoTec.Tests
             globals.WooURL = shop.Url;
             globals.WooCK = "ck_test";
             globals.WooCS = "cs_test";
+            boxes.Tick += (s, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToArray())
+                {
+                    messages.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
+                    box.Close();
+                }
+            };
+            boxes.Start();
         }
 
-        public void Dispose() => form.Dispose();
+        public void Dispose()
+        {
+            boxes.Dispose();
+            form.Dispose();
+        }
 
         internal static void Until(Func<bool> done)
         {
@@ -85,6 +103,10 @@ namespace SolvoTec.Tests
             Until(() => Products().Length == 1);
             Assert.Equal((int)Products()[0]["id"], Wait<int>(Call(form, "GetWooProductBySkuAsync", "154-454")));
             Assert.Equal(0, Wait<int>(Call(form, "GetWooProductBySkuAsync", "154-455")));
+            globals.WooCS = "errado";
+            Click("btWooRefExiste_ClickAsync");
+            Until(() => messages.Count == 1);
+            Assert.Contains("401", messages[0]);
         }
 
         [Fact]
@@ -97,6 +119,10 @@ namespace SolvoTec.Tests
             Click("btGetAllProductsFromWoo_ClickAsync");
             Until(() => globals.products != null);
             Assert.Equal(Enumerable.Range(1, 101), globals.products.Select(p => p.id.Value));
+            globals.WooCS = "errado";
+            Click("btGetAllProductsFromWoo_ClickAsync");
+            Until(() => messages.Count == 1);
+            Assert.Contains("401", messages[0]);
         }
 
         /// <summary>An XD row; odd KeyIds have no OnlineNome.</summary>
@@ -117,10 +143,13 @@ namespace SolvoTec.Tests
             Row(1, 32, 1);
             Row(2, 1, 1);
             Row(3, 32, 0);
+            Row(4, 1, 1);
+            Sql("UPDATE symenia_vwos_items SET PrecoSemIva = NULL WHERE KeyId = @p0", 4);
             Assert.True(Wait<bool>(Batch("Add")));
             JObject[] p = Products().OrderBy(x => (string)x["sku"]).ToArray();
-            Assert.Equal(new[] { "R-1", "R-2" }, p.Select(x => (string)x["sku"]));
-            Assert.Equal(new[] { "Designacao 1", "Online 2" }, p.Select(x => (string)x["name"]));
+            Assert.Equal(new[] { "R-1", "R-2", "R-4" }, p.Select(x => (string)x["sku"]));
+            Assert.Equal(0m, (decimal)p[2]["regular_price"]);
+            Assert.Equal(new[] { "Designacao 1", "Online 2", "Online 4" }, p.Select(x => (string)x["name"]));
             Assert.Equal(new[] { "xd_refval_price", "xd_refval_unit" }, p[0]["meta_data"].Select(m => (string)m["key"]));
             Assert.Null(p[1]["meta_data"]);
         }
@@ -131,6 +160,7 @@ namespace SolvoTec.Tests
             Sql("DELETE FROM symenia_vwos_items");
             Row(1, 1, 1);
             Row(2, 1, 1);
+            globals.csXD = csXD + ";maximumpoolsize=1;connectiontimeout=3";
             Assert.True(Wait<bool>(Batch("Add")));
             Sql("UPDATE symenia_vwos_items SET OnlineNome = CONCAT(@p0, KeyId), PrecoSemIva = PrecoSemIva + @p1", "Novo ", 1m);
             Assert.True(Wait<bool>(Batch("Update")));
@@ -139,6 +169,10 @@ namespace SolvoTec.Tests
             Assert.Equal(new[] { 12m, 13m }, p.Select(x => (decimal)x["regular_price"]));
             Assert.True(Wait<bool>(Batch("Delete")));
             Assert.Empty(Products());
+            globals.csXD = csXD.Replace("xdobnerio", "nenhuma");
+            Click("btTestMaria_ClickAsync");
+            Until(() => messages.Count == 1);
+            Assert.Contains("nenhuma", messages[0]);
         }
 
         [Fact]
