@@ -25,7 +25,7 @@ namespace SolvoTec
         {
             this.btTestWoo = new System.Windows.Forms.Button();
             this.dataGridView1 = new System.Windows.Forms.DataGridView();
-            this.btTestMaria = new System.Windows.Forms.Button();
+            this.btBatch = new System.Windows.Forms.Button();
             this.txtSKU = new System.Windows.Forms.TextBox();
             this.txtItemKeyId = new System.Windows.Forms.TextBox();
             this.btGetStock = new System.Windows.Forms.Button();
@@ -72,15 +72,15 @@ namespace SolvoTec
             this.dataGridView1.Size = new System.Drawing.Size(0, 46);
             this.dataGridView1.TabIndex = 3;
             // 
-            // btTestMaria
+            // btBatch
             // 
-            this.btTestMaria.Location = new System.Drawing.Point(142, 457);
-            this.btTestMaria.Name = "btTestMaria";
-            this.btTestMaria.Size = new System.Drawing.Size(60, 30);
-            this.btTestMaria.TabIndex = 4;
-            this.btTestMaria.Text = "BATCH";
-            this.btTestMaria.UseVisualStyleBackColor = true;
-            this.btTestMaria.Click += new System.EventHandler(this.btTestMaria_ClickAsync);
+            this.btBatch.Location = new System.Drawing.Point(142, 457);
+            this.btBatch.Name = "btBatch";
+            this.btBatch.Size = new System.Drawing.Size(60, 30);
+            this.btBatch.TabIndex = 4;
+            this.btBatch.Text = "BATCH";
+            this.btBatch.UseVisualStyleBackColor = true;
+            this.btBatch.Click += new System.EventHandler(this.btBatch_ClickAsync);
             // 
             // txtSKU
             // 
@@ -250,7 +250,7 @@ namespace SolvoTec
             this.Controls.Add(this.btGetStock);
             this.Controls.Add(this.txtItemKeyId);
             this.Controls.Add(this.txtSKU);
-            this.Controls.Add(this.btTestMaria);
+            this.Controls.Add(this.btBatch);
             this.Controls.Add(this.dataGridView1);
             this.Controls.Add(this.btTestWoo);
             this.Name = "Form1";

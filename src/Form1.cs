@@ -14,7 +14,7 @@ namespace SolvoTec
     {
         private Button btTestWoo;
         private DataGridView dataGridView1;
-        private Button btTestMaria;
+        private Button btBatch;
         private TextBox txtSKU;
         private TextBox txtItemKeyId;
         private Button btGetStock;
@@ -108,7 +108,7 @@ namespace SolvoTec
             }
         }
 
-        private async void btTestMaria_ClickAsync(object sender, EventArgs e)
+        private async void btBatch_ClickAsync(object sender, EventArgs e)
         {
             picLoading.Show();
             // The indicator is repainted now because woobatch opens the database and fills the

@@ -170,7 +170,7 @@ namespace SolvoTec.Tests
             Assert.True(Wait<bool>(Batch("Delete")));
             Assert.Empty(Products());
             globals.csXD = csXD.Replace("xdobnerio", "nenhuma");
-            Click("btTestMaria_ClickAsync");
+            Click("btBatch_ClickAsync");
             Until(() => messages.Count == 1);
             Assert.Contains("nenhuma", messages[0]);
         }
